@@ -37,9 +37,17 @@ static class Program
 		gauge.Join();
 	}
 
+	/// <summary>
+	/// The struct that a MemoryMap class reads from its map.
+	/// </summary>
+	static Type Values(Type map)
+	{
+		return map.BaseType.GetGenericArguments()[1];
+	}
+
 	static void Write(string field, string value)
 	{
-		Type map = new[] { typeof(NavigationData), typeof(EnviroData), typeof(AcfSystemsData) }.FirstOrDefault(type => type.BaseType.GetGenericArguments()[1].GetField(field) != null);
+		Type map = new[] { typeof(NavigationData), typeof(EnviroData), typeof(AcfSystemsData) }.FirstOrDefault(type => Values(type).GetField(field) != null);
 		if (map == null && field != "ButtonPressed")
 		{
 			throw new ArgumentException("unknown field");
@@ -55,7 +63,7 @@ static class Program
 			}
 			else
 			{
-				view.Write((long)Marshal.OffsetOf(map.BaseType.GetGenericArguments()[1], field), double.Parse(value));
+				view.Write((long)Marshal.OffsetOf(Values(map), field), double.Parse(value));
 			}
 		}
 	}
