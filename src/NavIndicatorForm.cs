@@ -15,7 +15,7 @@ using Label = PerpetuumSoft.Instrumentation.Model.Label;
 public sealed partial class NavIndicatorForm : Form
 {
 	[DllImport("user32.dll", EntryPoint = "SendMessage")]
-	public static extern int SendMessage(IntPtr p0, int p1, int p2, int p3);
+	public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
 
 	[DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
 	public static extern bool ReleaseCapture();
