@@ -100,8 +100,7 @@ public sealed partial class NavIndicatorForm : Form
 		{	
 			// One wheel notch is usually a Delta of 120, so 120 / 1000 / 16 = 0.0075, the same
 			// step as the + and - keys.
-			double num = (double)e.Delta / 1000.0 / 16.0;
-			instrumentScale += num;
+			instrumentScale += e.Delta / 1000.0 / 16.0;
 			SetZoom(instrumentScale);
 			SaveSettings();
 		}
@@ -110,32 +109,30 @@ public sealed partial class NavIndicatorForm : Form
 	private void Instrument_KeyDown(object sender, KeyEventArgs e)
 	{
 		// Any other key adds zero, but it still resizes and saves.
-		double num = 0.0;
+		double step = 0.0;
 		if (e.KeyCode == Keys.Add)
 		{
-			num = 0.0075;
+			step = 0.0075;
 		}
 		else if (e.KeyCode == Keys.Subtract)
 		{
-			num = -0.0075;
+			step = -0.0075;
 		}
-		instrumentScale += num;
+		instrumentScale += step;
 		SetZoom(instrumentScale);
 		SaveSettings();
 	}
 
 	private void SaveSettings()
 	{
-		Screen it = Screen.FromControl(this);
-		int value = Array.IndexOf(Screen.AllScreens, it);
-		int num = it.Bounds.X;
-		int num2 = it.Bounds.Y;
-		int num3 = Location.X - num;
-		int num4 = Location.Y - num2;
+		Screen screen = Screen.FromControl(this);
+		int display = Array.IndexOf(Screen.AllScreens, screen);
+		int left = Location.X - screen.Bounds.X;
+		int top = Location.Y - screen.Bounds.Y;
 
-		IniFiles.WriteInstrumentIni("Screen", "Display", value.ToString());
-		IniFiles.WriteInstrumentIni("Screen", "Left", num3.ToString());
-		IniFiles.WriteInstrumentIni("Screen", "Top", num4.ToString());
+		IniFiles.WriteInstrumentIni("Screen", "Display", display.ToString());
+		IniFiles.WriteInstrumentIni("Screen", "Left", left.ToString());
+		IniFiles.WriteInstrumentIni("Screen", "Top", top.ToString());
 		// The lock state is stored under the key "HideBezel". Bezel visibility is stored
 		// separately, under InstrumentBezel/Visibility.
 		IniFiles.WriteInstrumentIni("Screen", "HideBezel", lockInstrumentToolStripMenuItem.Checked.ToString());
@@ -147,24 +144,22 @@ public sealed partial class NavIndicatorForm : Form
 		//Set Position
 		if (IniFiles.ReadInstrumentIni("Screen", "Left") != null)
 		{
-			int num = 0;
+			int display = 0;
 			if (IniFiles.ReadInstrumentIni("Screen", "Display") != null)
 			{
-				num = int.Parse(IniFiles.ReadInstrumentIni("Screen", "Display"));
+				display = int.Parse(IniFiles.ReadInstrumentIni("Screen", "Display"));
 			}
 			// If the saved display index no longer exists, the gauge falls back to the first
 			// screen in AllScreens.
-			if (num > Screen.AllScreens.Count() - 1)
+			if (display > Screen.AllScreens.Count() - 1)
 			{
-				num = 0;
+				display = 0;
 			}
-			Screen screen = Screen.AllScreens[num];
-			int num2 = screen.Bounds.X;
-			int num3 = screen.Bounds.Y;
+			Screen screen = Screen.AllScreens[display];
 			// Positions are saved relative to the screen origin, so the gauge keeps its place on
 			// that display if the monitor layout shifts.
-			int left = int.Parse(IniFiles.ReadInstrumentIni("Screen", "Left")) + num2;
-			int top = int.Parse(IniFiles.ReadInstrumentIni("Screen", "Top")) + num3;
+			int left = int.Parse(IniFiles.ReadInstrumentIni("Screen", "Left")) + screen.Bounds.X;
+			int top = int.Parse(IniFiles.ReadInstrumentIni("Screen", "Top")) + screen.Bounds.Y;
 			Location = new Point(left, top);
 			if (IniFiles.ReadInstrumentIni("Screen", "HideBezel") != null)
 			{
@@ -307,14 +302,14 @@ public sealed partial class NavIndicatorForm : Form
 		{
 			// This gives minutes when speed is per hour, so 30 at 120 gives 15. The result is
 			// capped at 999 so it fits the display.
-			double x = dist / speed * 60;
-			if (x >= 999)
+			double minutes = dist / speed * 60;
+			if (minutes >= 999)
 			{
 				timeToStationSlider.Value = 999;
 			}
 			else
 			{
-				timeToStationSlider.Value = Math.Round(x);
+				timeToStationSlider.Value = Math.Round(minutes);
 			}
 		}
 		else
@@ -461,7 +456,7 @@ public sealed partial class NavIndicatorForm : Form
 
 	private void Timer_Tick(object sender, EventArgs e)
 	{
-		string[] arr = new string[]
+		string[] dmeButtons = new string[]
 		{
 				"DME_BTNDSONPMprev",
 				"DME_BTNDSONAMprev",
@@ -532,7 +527,7 @@ public sealed partial class NavIndicatorForm : Form
 			ButtonData.getButtonPress();
 			// A press is cleared only when it is one of these DME names. Presses meant for other
 			// instruments stay in shared memory.
-			if (arr.Contains(ButtonData.data.ButtonPressed))
+			if (dmeButtons.Contains(ButtonData.data.ButtonPressed))
 			{
 				// The panel position picks which set of buttons applies: PM buttons for
 				// INST_DME_PM and AM buttons for AUX_DME_PM. The value set here raises
