@@ -49,11 +49,11 @@ public sealed partial class NavIndicatorForm
 		this.indicatorWidget1.ContextMenuStrip = this.contextMenuStrip1;
 		this.indicatorWidget1.Cursor = System.Windows.Forms.Cursors.Default;
 		this.indicatorWidget1.HideFocusRectangle = true;
-		this.indicatorWidget1.InstrumentationStream = resources.GetString("ce.InstrumentationStream");
+		this.indicatorWidget1.InstrumentationStream = resources.GetString("indicatorWidget1.InstrumentationStream");
 		this.indicatorWidget1.Location = new System.Drawing.Point(0, 0);
 		this.indicatorWidget1.Maximum = 3D;
 		this.indicatorWidget1.Minimum = 0D;
-		this.indicatorWidget1.Name = "ce";
+		this.indicatorWidget1.Name = "indicatorWidget1";
 		this.indicatorWidget1.Size = new System.Drawing.Size(400, 120);
 		this.indicatorWidget1.SliderName = "Slider_0";
 		this.indicatorWidget1.TabIndex = 1;
@@ -152,7 +152,7 @@ public sealed partial class NavIndicatorForm
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
-		this.Name = "n";
+		this.Name = "NavIndicatorForm";
 		this.ShowIcon = false;
 		this.ShowInTaskbar = false;
 		this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
