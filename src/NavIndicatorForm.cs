@@ -485,7 +485,7 @@ public sealed partial class NavIndicatorForm : Form
 				nav1DmeValid = NavigationData.data.N1DME != 0;
 				nav2DmeValid = NavigationData.data.N2DME != 0;
 				// Distance is rounded to two decimals and capped at 999.9 for the display.
-				distanceSlider.Value = LimitDistance(Math.Round(NavigationData.data.N1DIS, 2));
+				distanceSlider.Value = LimitDistance(Math.Round(selectedNav == 2 ? NavigationData.data.N2DIS : NavigationData.data.N1DIS, 2));
 				UpdateTimeToStation(speedSlider.Value, distanceSlider.Value);
 				if (nav1DmeValid && selectedNav == 1)
 				{
@@ -504,7 +504,7 @@ public sealed partial class NavIndicatorForm : Form
 					stationSwitch.Value = 0;
 				}
 
-				speedSlider.Value = Math.Round(NavigationData.data.N1SPD, 2);
+				speedSlider.Value = Math.Round(selectedNav == 2 ? NavigationData.data.N2SPD : NavigationData.data.N1SPD, 2);
 				UpdateTimeToStation(speedSlider.Value, distanceSlider.Value);
 				if (nav1DmeValid && selectedNav == 1)
 				{

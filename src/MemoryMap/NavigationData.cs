@@ -22,5 +22,10 @@ namespace MemoryMap
 		/// </summary>
 		public double N1DME;
 		public double N2DME;
+		/// <summary>
+		/// Distance and ground speed from the second receiver.
+		/// </summary>
+		public double N2DIS;
+		public double N2SPD;
 	}
 }

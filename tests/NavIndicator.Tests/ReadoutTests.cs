@@ -39,10 +39,12 @@ public class ReadoutTests : GaugeTest
 		AssertReadout(form, 999.9, 1, 999, 1);
 		Feed(30, 0, 0);
 		AssertReadout(form, 30, 0, 0, 0);
-		// ON2 takes the station from the second receiver, which has no DME.
+		// ON2 takes distance, speed and station from the second receiver, which has no DME.
 		Feed(30, 120, 1);
+		Write<NavigationData>("N2DIS", 45);
+		Write<NavigationData>("N2SPD", 90);
 		Widget(form).Value = 3;
-		AssertReadout(form, 30, 120, 15, 0);
+		AssertReadout(form, 45, 90, 30, 0);
 	}
 
 	[Fact]
