@@ -215,6 +215,7 @@ public sealed partial class NavIndicatorForm : Form
 		OpenMemoryMaps();
 		if (InstrumentSettings.lockInstrument)
 		{
+			isLocked = true;
 			indicatorWidget1.ContextMenuStrip = null;
 		}
 		timer1.Interval = InstrumentSettings.valueReadInterval;
